@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public enum EventType
+{
+    None,
+    EventDrag,
+    EventClick
+}
