@@ -12,6 +12,7 @@ public class Scene
     public Button StartButton, PhotoButton, StoreButton, BackButton, GiftOkButton, ContinueButton, SoundButton,
         AgainButton, NextButton, VideoWatchButton, VideoBackButton;
     public Transform LevelHolder;
+    public LevelController Levels;
 
     public static GameObject Make(string name, Transform parent, bool active = true)
     {
@@ -119,20 +120,20 @@ public class Scene
         inventory.InventoryItemObject.AddComponent<InventoryItem>();
         inventory.InventoryItemObject.AddComponent<BoxCollider>().size = new Vector3(80, 80, 1);
 
-        var levels = Make("LevelController", t).AddComponent<LevelController>();
-        levels.LevelList.Add(Level1(scene.LevelHolder));
+        scene.Levels = Make("LevelController", t).AddComponent<LevelController>();
+        scene.Level1();
 
         canvas.SetActive(true);
         return scene;
     }
 
-    // 第一关：香蕉、保洁阿姨的垃圾袋、垃圾桶
-    static LevelItemOperation Level1(Transform holder)
+    // 关卡预制体：电梯正反面、箭头、按钮、楼层显示与场景对象
+    public LevelItemOperation Elevator(int index, int objects)
     {
-        var level = Make("Level1", holder).AddComponent<LevelItemOperation>();
+        var level = Make("Level" + index, LevelHolder).AddComponent<LevelItemOperation>();
         var t = level.transform;
-        level.IndexNum = 1;
-        level.LevelName = "1";
+        level.IndexNum = index;
+        level.LevelName = index.ToString();
         level.ElevatorFrontSprite = Make("Front", t);
         level.ElevatorReverseSprite = Make("Reverse", t, false);
         level.ArrowsLeft = MakeButton("ArrowLeft", t, level.SceneCut).GetComponent<Image>();
@@ -141,13 +142,23 @@ public class Scene
         level.VideoButton = MakeButton("VideoButton", t);
         level.GameOperation = MakeButton("GameOperation", t);
         level.ElevatorShowText = Make("FloorText", t);
-        level.ElevatorShowText.AddComponent<Text>().text = "1F";
-        for (int i = 0; i < 17; i++)
+        level.ElevatorShowText.AddComponent<Text>().text = index + "F";
+        for (int i = 0; i < objects; i++)
             level.AllObjectList.Add(Make("Object" + i, t, i < 2));
+        level.AllObjectList[0].AddComponent<Animator>();
+        level.AllObjectList[1].AddComponent<Animator>();
+        while (Levels.LevelList.Count < index) Levels.LevelList.Add(null);
+        Levels.LevelList[index - 1] = level;
+        return level;
+    }
+
+    // 第一关：香蕉、保洁阿姨的垃圾袋、垃圾桶
+    LevelItemOperation Level1()
+    {
+        var level = Elevator(1, 17);
+        var t = level.transform;
         level.DoorLeftObject = level.AllObjectList[0];
         level.DoorRightObject = level.AllObjectList[1];
-        level.DoorLeftObject.AddComponent<Animator>();
-        level.DoorRightObject.AddComponent<Animator>();
         level.gameFirstObject = new List<GameObject>();
         for (int i = 0; i < 5; i++)
             level.gameFirstObject.Add(Make("Tutorial" + i, t, false));
