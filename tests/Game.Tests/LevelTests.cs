@@ -78,6 +78,26 @@ public class LevelTests : GameTest
     }
 
     [Fact]
+    public void Level25SelfIsDraggedOutOfTheElevator()
+    {
+        PlayerPrefs.SetInt("CurrentLevelNumber", 25);
+        Launch();
+        var level = scene.Elevator(25, 7);
+        Target(level.transform, "Outside", 203, 300);
+        var self = Target(level.transform, "Self", 116, -300);
+        self.tag = "self";
+        self.GetComponent<EventController>().eventType = EventType.EventDrag;
+        Open(25);
+        self = GameObject.Find("Self");
+        Scene.Drag(self, new Vector3(0, 300, 0));
+        Assert.Equal(-300, self.transform.position.x);
+        Scene.Drag(self, GameObject.Find("Outside").transform.position);
+        Assert.Null(GameObject.Find("Self"));
+        Assert.True(Level.AllObjectList[2].activeSelf && !Level.AllObjectList[3].activeSelf);
+        Assert.False(Level.ArrowsRight.gameObject.activeSelf);
+    }
+
+    [Fact]
     public void Level1TutorialRunsToTheBin()
     {
         Launch();
