@@ -133,7 +133,6 @@ public class Scene
         var level = Make("Level" + index, LevelHolder).AddComponent<LevelItemOperation>();
         var t = level.transform;
         level.IndexNum = index;
-        level.LevelName = index.ToString();
         level.ElevatorFrontSprite = Make("Front", t);
         level.ElevatorReverseSprite = Make("Reverse", t, false);
         level.ArrowsLeft = MakeButton("ArrowLeft", t, level.SceneCut).GetComponent<Image>();
