@@ -53,6 +53,7 @@ namespace UnityEngine
                 else if (obj is Component c) { c.destroyed = true; c.gameObject.components.Remove(c); }
             }
             destroyQueue.Clear();
+            pendingStart.RemoveAll(c => c.destroyed);
         }
 
         /// <summary>HOST: forgets every object and all engine state, so that each test starts clean.</summary>
