@@ -12,6 +12,7 @@ public class Scene
     public Button StartButton, PhotoButton, StoreButton, BackButton, GiftOkButton, ContinueButton, SoundButton,
         AgainButton, NextButton, VideoWatchButton, VideoBackButton;
     public Transform LevelHolder;
+    GameObject InventoryItem;
     public LevelController Levels;
 
     public static GameObject Make(string name, Transform parent, bool active = true)
@@ -111,14 +112,12 @@ public class Scene
         camera.tag = "MainCamera";
         camera.AddComponent<Camera>();
 
-        // 背包与物品预制体
-        var inventory = Place(Make("Inventory", t).AddComponent<InventotyOperation>(), 0, -400);
-        inventory.tag = "InventoryObject";
+        // 物品预制体
         scene.LevelHolder = Make("Prefabs", t, false).transform;
-        inventory.InventoryItemObject = Make("InventoryItem", scene.LevelHolder);
-        inventory.InventoryItemObject.AddComponent<Image>();
-        inventory.InventoryItemObject.AddComponent<InventoryItem>();
-        inventory.InventoryItemObject.AddComponent<BoxCollider>().size = new Vector3(80, 80, 1);
+        scene.InventoryItem = Make("InventoryItem", scene.LevelHolder);
+        scene.InventoryItem.AddComponent<Image>();
+        scene.InventoryItem.AddComponent<InventoryItem>();
+        scene.InventoryItem.AddComponent<BoxCollider>().size = new Vector3(80, 80, 1);
 
         scene.Levels = Make("LevelController", t).AddComponent<LevelController>();
         scene.Level1();
@@ -127,7 +126,7 @@ public class Scene
         return scene;
     }
 
-    // 关卡预制体：电梯正反面、箭头、按钮、楼层显示与场景对象
+    // 关卡预制体：电梯正反面、箭头、按钮、楼层显示、场景对象与背包
     public LevelItemOperation Elevator(int index, int objects)
     {
         var level = Make("Level" + index, LevelHolder).AddComponent<LevelItemOperation>();
@@ -146,6 +145,10 @@ public class Scene
             level.AllObjectList.Add(Make("Object" + i, t, i < 2));
         level.AllObjectList[0].AddComponent<Animator>();
         level.AllObjectList[1].AddComponent<Animator>();
+        // 背包，随关卡一同销毁
+        var inventory = Place(Make("Inventory", t).AddComponent<InventotyOperation>(), 0, -400);
+        inventory.tag = "InventoryObject";
+        inventory.InventoryItemObject = InventoryItem;
         while (Levels.LevelList.Count < index) Levels.LevelList.Add(null);
         Levels.LevelList[index - 1] = level;
         return level;

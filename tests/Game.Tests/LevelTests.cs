@@ -219,10 +219,12 @@ public class LevelTests : GameTest
         Launch();
         Level2();
         Open(1);
+        Receive("Banana");
         Main.GameResultIdea(false);
         Scene.Click(scene.AgainButton);
         Assert.Equal("Level1(Clone)", Main.AllLevelPanel.transform.GetChild(0).name);
         Assert.Equal(1, Main.AllLevelPanel.transform.childCount);
+        Assert.Equal(0, InventotyOperation.InventotyInstance.transform.childCount);
         Main.GameResultIdea(true);
         Scene.Click(scene.NextButton);
         Assert.Equal("Level2(Clone)", Main.AllLevelPanel.transform.GetChild(0).name);
