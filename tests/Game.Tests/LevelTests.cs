@@ -78,18 +78,40 @@ public class LevelTests : GameTest
     }
 
     [Fact]
+    public void Level12ItemDroppedOnAWrongTargetGoesBack()
+    {
+        PlayerPrefs.SetInt("CurrentLevelNumber", 12);
+        Launch();
+        var level = scene.Elevator(12, 10);
+        level.AllObjectList[9].AddComponent<Animator>();
+        Scene.Item(Scene.MakeButton("Fish", level.transform).gameObject, 57, EventType.EventClick);
+        Target(level.transform, "Wrong", 211, -300);
+        Target(level.transform, "Right", 116, 300);
+        Open(12);
+        Receive("Fish");
+        Scene.Drag(Item(57), GameObject.Find("Wrong").transform.position);
+        Assert.Equal(InventotyOperation.InventotyInstance.transform, Item(57).transform.parent);
+        Scene.Drag(Item(57), GameObject.Find("Right").transform.position);
+        Assert.Null(Item(57));
+        Assert.True(Level.AllObjectList[4].activeSelf && !Level.AllObjectList[2].activeSelf);
+    }
+
+    [Fact]
     public void Level25SelfIsDraggedOutOfTheElevator()
     {
         PlayerPrefs.SetInt("CurrentLevelNumber", 25);
         Launch();
         var level = scene.Elevator(25, 7);
         Target(level.transform, "Outside", 203, 300);
+        Target(level.transform, "Wall", 204, 0);
         var self = Target(level.transform, "Self", 116, -300);
         self.tag = "self";
         self.GetComponent<EventController>().eventType = EventType.EventDrag;
         Open(25);
         self = GameObject.Find("Self");
         Scene.Drag(self, new Vector3(0, 300, 0));
+        Assert.Equal(-300, self.transform.position.x);
+        Scene.Drag(self, GameObject.Find("Wall").transform.position);
         Assert.Equal(-300, self.transform.position.x);
         Scene.Drag(self, GameObject.Find("Outside").transform.position);
         Assert.Null(GameObject.Find("Self"));

@@ -379,6 +379,10 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
 
                         Destroy(transform.gameObject);
                     }
+                    else
+                    {
+                        transform.SetParent(InventoryObject.transform);
+                    }
 
                     break;
 
@@ -887,6 +891,10 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                         LevelItemOperation.Instance.AllObjectList[3].SetActive(false);
                         LevelItemOperation.Instance.AllObjectList[2].SetActive(true);
                         Destroy(transform.gameObject);
+                    }
+                    else
+                    {
+                        transform.position = Vector3;
                     }
                     break;
             }
