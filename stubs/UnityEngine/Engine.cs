@@ -1,7 +1,8 @@
 // Stand-in for Unity's engine (not Unity): the life cycle that Unity runs for a scene.
 // Awake/OnEnable on activation, Start before the first Update, triggers between overlapping
-// BoxColliders, deferred Destroy, and Instantiate's copy of a hierarchy. Frame and Reset are
-// the HOST calls of shared/unity-stand-in.md: Unity has no such class.
+// BoxColliders (OnTriggerStay, and OnTriggerExit when two enabled ones part), deferred Destroy,
+// and Instantiate's copy of a hierarchy. Frame and Reset are the HOST calls of
+// shared/unity-stand-in.md: Unity has no such class.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -17,6 +18,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Object> destroyQueue = new List<Object>();
         static readonly List<Component> pendingStart = new List<Component>();
+        static List<(BoxCollider, BoxCollider)> touching = new List<(BoxCollider, BoxCollider)>();
         const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
         /// <summary>HOST: the Android calls the game made, as "Method(args)".</summary>
@@ -38,13 +40,22 @@ namespace UnityEngine
                 }
             }
             var colliders = Live<BoxCollider>().Where(c => c.enabled).ToArray();
+            var overlapping = new List<(BoxCollider, BoxCollider)>();
             for (int i = 0; i < colliders.Length; i++)
                 for (int j = i + 1; j < colliders.Length; j++)
                     if (Overlap(colliders[i], colliders[j]))
                     {
+                        overlapping.Add((colliders[i], colliders[j]));
                         colliders[i].gameObject.SendMessage("OnTriggerStay", colliders[j]);
                         colliders[j].gameObject.SendMessage("OnTriggerStay", colliders[i]);
                     }
+            // a pair that has parted, both still enabled, gets OnTriggerExit (a disabled or destroyed one does not)
+            foreach (var (a, b) in touching.Except(overlapping).Where(p => colliders.Contains(p.Item1) && colliders.Contains(p.Item2)))
+            {
+                a.gameObject.SendMessage("OnTriggerExit", b);
+                b.gameObject.SendMessage("OnTriggerExit", a);
+            }
+            touching = overlapping;
             foreach (var c in Live<MonoBehaviour>().Where(c => c.started && c.enabled))
                 Call(c, "Update");
             foreach (var obj in destroyQueue.ToArray())
@@ -62,6 +73,7 @@ namespace UnityEngine
             objects.Clear();
             destroyQueue.Clear();
             pendingStart.Clear();
+            touching.Clear();
             AndroidCalls.Clear();
             PlayerPrefs.DeleteAll();
             Time.timeScale = 1;

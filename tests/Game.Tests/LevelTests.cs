@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 
 public class LevelTests : GameTest
@@ -75,6 +76,39 @@ public class LevelTests : GameTest
         Assert.Null(Item(4));
         Assert.True(Playing(GameObject.Find("Woman"), "women_run"));
         Assert.True(Level.AllObjectList[2].activeSelf);
+    }
+
+    [Fact]
+    public void DropLandsOnTheTargetUnderTheReleaseOnly()
+    {
+        Launch();
+        Level2();
+        Open(2);
+        Receive("Mouse");
+        var drag = Item(4).GetComponent<Operation_Drag>();
+        var data = new PointerEventData(EventSystem.current);
+        // 经过目标再移开，落在空处：回到背包
+        drag.OnBeginDrag(data);
+        Engine.Frame();
+        Input.mousePosition = GameObject.Find("Woman").transform.position;
+        drag.OnDrag(data);
+        Engine.Frame();
+        Input.mousePosition = new Vector3(-500, 300, 0);
+        drag.OnDrag(data);
+        Engine.Frame();
+        drag.OnEndDrag(data);
+        Assert.Equal(InventotyOperation.InventotyInstance.transform, Item(4).transform.parent);
+        // 移到目标上，最后一次移动后立即松手
+        drag.OnBeginDrag(data);
+        Engine.Frame();
+        Input.mousePosition = GameObject.Find("Woman").transform.position;
+        drag.OnDrag(data);
+        Engine.Frame();
+        drag.OnDrag(data);
+        drag.OnEndDrag(data);   // 松手的这一帧没有物理步
+        Engine.Frame();
+        Assert.Null(Item(4));
+        Assert.True(Playing(GameObject.Find("Woman"), "women_run"));
     }
 
     [Fact]

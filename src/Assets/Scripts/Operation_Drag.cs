@@ -72,9 +72,6 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
 
     public void OnDrag(UnityEngine.EventSystems.PointerEventData eventData)
     {
-        other = null;
-        otherIndex = -1;
-
         UnityEngine.Vector3 pos = UnityEngine.Camera.main.ScreenToWorldPoint(UnityEngine.Input.mousePosition);
         transform.position = new UnityEngine.Vector3(pos.x, pos.y, ParentObject.transform.position.z);
     }
@@ -906,6 +903,16 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
     private void OnTriggerStay(UnityEngine.Collider collider)
     {
         other = collider.gameObject;
+    }
+
+    //离开目标时才清空，松手的那一帧不一定有物理步
+    private void OnTriggerExit(UnityEngine.Collider collider)
+    {
+        if (other == collider.gameObject)
+        {
+            other = null;
+            otherIndex = -1;
+        }
     }
 
     public void CloseDoor()
