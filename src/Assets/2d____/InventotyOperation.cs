@@ -558,7 +558,7 @@ public class InventotyOperation : MonoBehaviour
                     LevelItemOperation.Instance.condition22++;
                     Destroy(Object.gameObject);
                 }
-                if (LevelItemOperation.Instance.condition22 == 4)
+                if (LevelItemOperation.Instance.condition22 == 4 && !LevelItemOperation.Instance.condition22_0)
                 {
                     Destroy(LevelItemOperation.Instance.AllObjectList[16]);
                     Destroy(LevelItemOperation.Instance.AllObjectList[17]);

@@ -122,11 +122,11 @@ public class LevelItemOperation : MonoBehaviour
     {
         ElevatorFrontSprite.SetActive(!ElevatorFrontSprite.activeSelf);
         ElevatorReverseSprite.SetActive(!ElevatorReverseSprite.activeSelf);
+        isFront = !ElevatorReverseSprite.activeSelf;
         if (ElevatorShowText != null)
         {
             if (ElevatorReverseSprite.activeSelf == true)
             {
-                isFront = false;
                 //更改楼层显示信息
                 ElevatorShowText.GetComponent<RectTransform>().anchoredPosition3D= new Vector3(-965, 194, 0);
             }
@@ -134,7 +134,6 @@ public class LevelItemOperation : MonoBehaviour
             {
                 //更改楼层显示信息
                 ElevatorShowText.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(-150, 160, 0);
-                isFront = true;
             }
         }
         ArrowsLeft.gameObject.SetActive(ElevatorReverseSprite.activeSelf);
