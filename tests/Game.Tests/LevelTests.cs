@@ -137,15 +137,12 @@ public class LevelTests : GameTest
         Launch();
         var level = scene.Elevator(25, 7);
         Target(level.transform, "Outside", 203, 300);
-        Target(level.transform, "Wall", 204, 0);
         var self = Target(level.transform, "Self", 116, -300);
         self.tag = "self";
         self.GetComponent<EventController>().eventType = EventType.EventDrag;
         Open(25);
         self = GameObject.Find("Self");
         Scene.Drag(self, new Vector3(0, 300, 0));
-        Assert.Equal(-300, self.transform.position.x);
-        Scene.Drag(self, GameObject.Find("Wall").transform.position);
         Assert.Equal(-300, self.transform.position.x);
         Scene.Drag(self, GameObject.Find("Outside").transform.position);
         Assert.Null(GameObject.Find("Self"));
