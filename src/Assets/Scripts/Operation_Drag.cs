@@ -1,7 +1,11 @@
-public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystems.IBeginDragHandler, UnityEngine.EventSystems.IEndDragHandler, UnityEngine.EventSystems.IDragHandler
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+public class Operation_Drag : MonoBehaviour, IBeginDragHandler, IEndDragHandler, IDragHandler
 {
-    private UnityEngine.GameObject ParentObject;
-    private UnityEngine.GameObject InventoryObject;
+    private GameObject ParentObject;
+    private GameObject InventoryObject;
 
     private LevelItemOperation ParentLevel;
 
@@ -12,19 +16,19 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
     private static bool isclothing;
     private static bool isegg;
     private static bool isdarte;
-    private UnityEngine.Vector3 Vector3;
-    private UnityEngine.GameObject other;
+    private Vector3 selfStartPosition;
+    private GameObject other;
     private int otherIndex = -1;
 
     // Start is called before the first frame update
     private void Start()
     {
         selfItem = transform.GetComponent<InventoryItem>();
-        ParentObject = UnityEngine.GameObject.FindGameObjectWithTag("ParentObject");
-        InventoryObject = UnityEngine.GameObject.FindGameObjectWithTag("InventoryObject");
+        ParentObject = GameObject.FindGameObjectWithTag("ParentObject");
+        InventoryObject = GameObject.FindGameObjectWithTag("InventoryObject");
         try
         {
-            Vector3 = UnityEngine.GameObject.FindGameObjectWithTag("self").transform.position;
+            selfStartPosition = GameObject.FindGameObjectWithTag("self").transform.position;
         }
         catch (System.Exception e)
         {
@@ -58,7 +62,7 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
         isdarte = false;
     }
 
-    public void OnBeginDrag(UnityEngine.EventSystems.PointerEventData eventData)
+    public void OnBeginDrag(PointerEventData eventData)
     {
         other = null;
         otherIndex = -1;
@@ -70,13 +74,13 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
         print("开始拖拽");
     }
 
-    public void OnDrag(UnityEngine.EventSystems.PointerEventData eventData)
+    public void OnDrag(PointerEventData eventData)
     {
-        UnityEngine.Vector3 pos = UnityEngine.Camera.main.ScreenToWorldPoint(UnityEngine.Input.mousePosition);
-        transform.position = new UnityEngine.Vector3(pos.x, pos.y, ParentObject.transform.position.z);
+        Vector3 pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        transform.position = new Vector3(pos.x, pos.y, ParentObject.transform.position.z);
     }
 
-    public void OnEndDrag(UnityEngine.EventSystems.PointerEventData eventData)
+    public void OnEndDrag(PointerEventData eventData)
     {
         print("拖拽完成，开始进行触发检测");
 
@@ -84,7 +88,7 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
         {
             if (LevelItemOperation.Instance.IndexNum == 25)
             {
-                transform.position = Vector3;
+                transform.position = selfStartPosition;
             }
             else
             {
@@ -111,7 +115,7 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                     if (selfItem.InventoryItemIndex == 2 && otherIndex == 200)
                     {
                         FloorOperation.Instance.NoSuperWeight();
-                        UnityEngine.PlayerPrefs.SetInt("GameFirst", 1);
+                        PlayerPrefs.SetInt("GameFirst", 1);
                         ParentLevel.AllObjectList[6].gameObject.SetActive(false);
                         ParentLevel.AllObjectList[15].gameObject.SetActive(true);
                         ParentLevel.AllObjectList[16].gameObject.SetActive(true);
@@ -120,7 +124,7 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                     else if ((selfItem.InventoryItemIndex == 0 && otherIndex == 1) || (selfItem.InventoryItemIndex == 1 && otherIndex == 0))
                     {
                         InventotyOperation.InventotyInstance.ClickGoodsSomethingEvent(2);
-                        if (LevelItemOperation.Instance.IndexNum == 1 && UnityEngine.PlayerPrefs.GetInt("GameFirst") == 0)
+                        if (LevelItemOperation.Instance.IndexNum == 1 && PlayerPrefs.GetInt("GameFirst") == 0)
                         {
                             LevelItemOperation.Instance.FirstGame_4();
                         }
@@ -138,7 +142,7 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                     if (selfItem.InventoryItemIndex == 4 && otherIndex == 100)
                     {
                         LevelItemOperation.Instance.AllObjectList[13].SetActive(false);
-                        other.GetComponent<UnityEngine.Animator>().Play("women_run");
+                        other.GetComponent<Animator>().Play("women_run");
                         LevelItemOperation.Instance.AllObjectList[12].SetActive(false);
                         LevelItemOperation.Instance.AllObjectList[2].SetActive(true);
 
@@ -166,7 +170,7 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                     {
                         LevelItemOperation.Instance.AllObjectList[2].SetActive(false);
                         LevelItemOperation.Instance.AllObjectList[7].SetActive(true);
-                        other.GetComponent<UnityEngine.Animator>().Play("mouseself_doit");
+                        other.GetComponent<Animator>().Play("mouseself_doit");
 
                         Destroy(transform.gameObject);
                     }
@@ -180,8 +184,8 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                 case 4:
                     if (selfItem.InventoryItemIndex == 6 && otherIndex == 201)
                     {
-                        LevelItemOperation.Instance.AllObjectList[9].transform.GetChild(0).GetComponent<UnityEngine.UI.Text>().text = "赶紧去检查下！";
-                        LevelItemOperation.Instance.AllObjectList[3].GetComponent<UnityEngine.Animator>().Play("IT_move");
+                        LevelItemOperation.Instance.AllObjectList[9].transform.GetChild(0).GetComponent<Text>().text = "赶紧去检查下！";
+                        LevelItemOperation.Instance.AllObjectList[3].GetComponent<Animator>().Play("IT_move");
                         LevelItemOperation.Instance.AllObjectList[7].SetActive(true);
                         Destroy(LevelItemOperation.Instance.AllObjectList[8]);
 
@@ -198,8 +202,8 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                     {
                         LevelItemOperation.Instance.AllObjectList[4].transform.GetChild(0).gameObject.SetActive(false);
                         LevelItemOperation.Instance.AllObjectList[4].transform.GetChild(1).gameObject.SetActive(true);
-                        LevelItemOperation.Instance.AllObjectList[12].GetComponent<UnityEngine.Animator>().Play("bosshair_move");
-                        LevelItemOperation.Instance.AllObjectList[3].GetComponent<UnityEngine.Animator>().Play("b_move");
+                        LevelItemOperation.Instance.AllObjectList[12].GetComponent<Animator>().Play("bosshair_move");
+                        LevelItemOperation.Instance.AllObjectList[3].GetComponent<Animator>().Play("b_move");
 
                         Destroy(LevelItemOperation.Instance.AllObjectList[8]);
                         Destroy(transform.gameObject);
@@ -216,7 +220,7 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                     {
                         LevelItemOperation.Instance.AllObjectList[4].SetActive(false);
                         LevelItemOperation.Instance.AllObjectList[3].SetActive(true);
-                        LevelItemOperation.Instance.AllObjectList[2].GetComponent<UnityEngine.Animator>().Play("bigmom_Anger");
+                        LevelItemOperation.Instance.AllObjectList[2].GetComponent<Animator>().Play("bigmom_Anger");
 
                         MainController.MainInstance.message = 17;
 
@@ -226,7 +230,7 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                     {
                         LevelItemOperation.Instance.AllObjectList[11].SetActive(true);
                         LevelItemOperation.Instance.condition6_0 = true;
-                        LevelItemOperation.Instance.AllObjectList[2].GetComponent<UnityEngine.Animator>().Play("bigmom_happy");
+                        LevelItemOperation.Instance.AllObjectList[2].GetComponent<Animator>().Play("bigmom_happy");
 
                         Destroy(transform.gameObject);
                     }
@@ -235,7 +239,7 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                         if (LevelItemOperation.Instance.condition6_0)
                         {
                             Destroy(LevelItemOperation.Instance.AllObjectList[10]);
-                            LevelItemOperation.Instance.AllObjectList[2].GetComponent<UnityEngine.Animator>().Play("bigmom_move");
+                            LevelItemOperation.Instance.AllObjectList[2].GetComponent<Animator>().Play("bigmom_move");
                             Destroy(transform.gameObject);
                         }
                         else
@@ -252,8 +256,8 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                 case 7:
                     if (selfItem.InventoryItemIndex == 13 && otherIndex == 107)
                     {
-                        LevelItemOperation.Instance.AllObjectList[9].GetComponent<UnityEngine.UI.Button>().enabled = false;
-                        LevelItemOperation.Instance.AllObjectList[4].GetComponent<UnityEngine.Animator>().Play("brother_change");
+                        LevelItemOperation.Instance.AllObjectList[9].GetComponent<Button>().enabled = false;
+                        LevelItemOperation.Instance.AllObjectList[4].GetComponent<Animator>().Play("brother_change");
 
                         Destroy(transform.gameObject);
                     }
@@ -267,7 +271,7 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                 case 8:
                     if (selfItem.InventoryItemIndex == 14 && otherIndex == 108)
                     {
-                        LevelItemOperation.Instance.AllObjectList[4].GetComponent<UnityEngine.Animator>().Play("dog_eat");
+                        LevelItemOperation.Instance.AllObjectList[4].GetComponent<Animator>().Play("dog_eat");
 
                         Destroy(transform.gameObject);
                     }
@@ -275,7 +279,7 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                     {
                         LevelItemOperation.Instance.AllObjectList[12].SetActive(false);
                         LevelItemOperation.Instance.AllObjectList[3].transform.SetParent(LevelItemOperation.Instance.AllObjectList[7].transform);
-                        LevelItemOperation.Instance.AllObjectList[4].GetComponent<UnityEngine.Animator>().Play("dog_move");
+                        LevelItemOperation.Instance.AllObjectList[4].GetComponent<Animator>().Play("dog_move");
 
                         Destroy(transform.gameObject);
                     }
@@ -327,7 +331,7 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
 
                         LevelItemOperation.Instance.AllObjectList[7].SetActive(false);
                         LevelItemOperation.Instance.AllObjectList[8].SetActive(true);
-                        LevelItemOperation.Instance.AllObjectList[2].GetComponent<UnityEngine.Animator>().Play("horse_move");
+                        LevelItemOperation.Instance.AllObjectList[2].GetComponent<Animator>().Play("horse_move");
                         Destroy(transform.gameObject);
                     }
                     else
@@ -353,7 +357,7 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                     {
                         LevelItemOperation.Instance.AllObjectList[10].SetActive(true);
                         LevelItemOperation.Instance.AllObjectList[7].SetActive(false);
-                        LevelItemOperation.Instance.AllObjectList[2].GetComponent<UnityEngine.Animator>().Play("fans_scare");
+                        LevelItemOperation.Instance.AllObjectList[2].GetComponent<Animator>().Play("fans_scare");
 
                         LevelItemOperation.Instance.AllObjectList[4].SetActive(false);
                         LevelItemOperation.Instance.AllObjectList[6].SetActive(true);
@@ -398,8 +402,8 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                     }
                     else if (selfItem.InventoryItemIndex == 28 && otherIndex == 112)
                     {
-                        LevelItemOperation.Instance.AllObjectList[9].GetComponent<UnityEngine.UI.Button>().enabled = false;
-                        LevelItemOperation.Instance.AllObjectList[6].GetComponent<UnityEngine.Animator>().Play("zombie_scare");
+                        LevelItemOperation.Instance.AllObjectList[9].GetComponent<Button>().enabled = false;
+                        LevelItemOperation.Instance.AllObjectList[6].GetComponent<Animator>().Play("zombie_scare");
                         LevelItemOperation.Instance.AllObjectList[7].SetActive(false);
 
                         Destroy(transform.gameObject);
@@ -414,34 +418,34 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                     if (selfItem.InventoryItemIndex == 33 && otherIndex == 114)
                     {
                         InventotyOperation.InventotyInstance.ClickGoodsSomethingEvent(30);
-                        LevelItemOperation.Instance.AllObjectList[5].GetComponent<UnityEngine.Animator>().Play("child_change");
+                        LevelItemOperation.Instance.AllObjectList[5].GetComponent<Animator>().Play("child_change");
 
                         Destroy(transform.gameObject);
                     }
                     else if (selfItem.InventoryItemIndex == 30 && otherIndex == 115)
                     {
                         InventotyOperation.InventotyInstance.ClickGoodsSomethingEvent(31);
-                        LevelItemOperation.Instance.AllObjectList[8].GetComponent<UnityEngine.Animator>().Play("girl_change");
+                        LevelItemOperation.Instance.AllObjectList[8].GetComponent<Animator>().Play("girl_change");
 
                         Destroy(transform.gameObject);
                     }
                     else if (selfItem.InventoryItemIndex == 31 && otherIndex == 105)
                     {
                         LevelItemOperation.Instance.AllObjectList[18].SetActive(false);
-                        LevelItemOperation.Instance.AllObjectList[16].GetComponent<UnityEngine.UI.Button>().enabled = false;
+                        LevelItemOperation.Instance.AllObjectList[16].GetComponent<Button>().enabled = false;
                         LevelItemOperation.Instance.HideAllArrowsButton();
-                        LevelItemOperation.Instance.AllObjectList[6].GetComponent<UnityEngine.Animator>().Play("grandema_move");
+                        LevelItemOperation.Instance.AllObjectList[6].GetComponent<Animator>().Play("grandema_move");
                         Destroy(LevelItemOperation.Instance.AllObjectList[9]);
                         Destroy(transform.gameObject);
                     }
                     else if (selfItem.InventoryItemIndex == 32 && otherIndex == 116)
                     {
                         LevelItemOperation.Instance.AllObjectList[17].SetActive(false);
-                        LevelItemOperation.Instance.AllObjectList[16].GetComponent<UnityEngine.UI.Button>().enabled = false;
+                        LevelItemOperation.Instance.AllObjectList[16].GetComponent<Button>().enabled = false;
                         MainController.MainInstance.message = 4;
                         LevelItemOperation.Instance.HideAllArrowsButton();
-                        LevelItemOperation.Instance.AllObjectList[2].GetComponent<UnityEngine.Animator>().Play("self_change");
-                        LevelItemOperation.Instance.AllObjectList[6].GetComponent<UnityEngine.Animator>().Play("grandema_anger");
+                        LevelItemOperation.Instance.AllObjectList[2].GetComponent<Animator>().Play("self_change");
+                        LevelItemOperation.Instance.AllObjectList[6].GetComponent<Animator>().Play("grandema_anger");
                         Destroy(transform.gameObject);
                     }
                     else
@@ -454,14 +458,14 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                     if ((selfItem.InventoryItemIndex == 34 && otherIndex == 117) || (selfItem.InventoryItemIndex == 35 && otherIndex == 117))
                     {
                         MainController.MainInstance.message = 9;
-                        LevelItemOperation.Instance.AllObjectList[2].GetComponent<UnityEngine.Animator>().Play("monkey_anger");
+                        LevelItemOperation.Instance.AllObjectList[2].GetComponent<Animator>().Play("monkey_anger");
 
                         Destroy(transform.gameObject);
                     }
                     else if (selfItem.InventoryItemIndex == 36 && otherIndex == 117)
                     {
                         Destroy(transform.gameObject);
-                        LevelItemOperation.Instance.AllObjectList[2].GetComponent<UnityEngine.Animator>().Play("monkey_move");
+                        LevelItemOperation.Instance.AllObjectList[2].GetComponent<Animator>().Play("monkey_move");
                     }
                     else if ((selfItem.InventoryItemIndex == 34 && otherIndex == 35) || (selfItem.InventoryItemIndex == 35 && otherIndex == 34))
                     {
@@ -497,30 +501,30 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
 
                         if (LevelItemOperation.Instance.condition16_0)
                         {
-                            LevelItemOperation.Instance.AllObjectList[2].GetComponent<UnityEngine.Animator>().Play("losersuccess");
+                            LevelItemOperation.Instance.AllObjectList[2].GetComponent<Animator>().Play("losersuccess");
                         }
                         else
                         {
                             MainController.MainInstance.message = 18;
-                            LevelItemOperation.Instance.AllObjectList[2].GetComponent<UnityEngine.Animator>().Play("loserdefaet");
+                            LevelItemOperation.Instance.AllObjectList[2].GetComponent<Animator>().Play("loserdefaet");
 
                             if (!LevelItemOperation.Instance.condition16_1)
                             {
-                                LevelItemOperation.Instance.AllObjectList[6].GetComponent<UnityEngine.Animator>().Play("self_change2");
+                                LevelItemOperation.Instance.AllObjectList[6].GetComponent<Animator>().Play("self_change2");
                             }
                         }
                         Destroy(transform.gameObject);
                     }
                     else if (selfItem.InventoryItemIndex == 40 && otherIndex == 116)
                     {
-                        LevelItemOperation.Instance.AllObjectList[6].GetComponent<UnityEngine.Animator>().Play("self_change1");
+                        LevelItemOperation.Instance.AllObjectList[6].GetComponent<Animator>().Play("self_change1");
                         LevelItemOperation.Instance.condition16_0 = true;
 
                         Destroy(transform.gameObject);
                     }
                     else if (selfItem.InventoryItemIndex == 37 && otherIndex == 116)
                     {
-                        LevelItemOperation.Instance.AllObjectList[6].GetComponent<UnityEngine.Animator>().Play("self_change0");
+                        LevelItemOperation.Instance.AllObjectList[6].GetComponent<Animator>().Play("self_change0");
                         LevelItemOperation.Instance.condition16_0 = false;
                         LevelItemOperation.Instance.condition16_1 = true;
 
@@ -538,7 +542,7 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                         LevelItemOperation.Instance.AllObjectList[10].SetActive(true);
                         LevelItemOperation.Instance.ReversePeopleList.Add(LevelItemOperation.Instance.AllObjectList[10]);
                         LevelItemOperation.Instance.AllObjectList[7].SetActive(true);
-                        LevelItemOperation.Instance.AllObjectList[6].GetComponent<UnityEngine.Animator>().Play("pengge_1");
+                        LevelItemOperation.Instance.AllObjectList[6].GetComponent<Animator>().Play("pengge_1");
                         LevelItemOperation.Instance.HideAllArrowsButton();
 
                         Destroy(transform.gameObject);
@@ -548,12 +552,12 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                         LevelItemOperation.Instance.condition17_0 = true;
                         if (LevelItemOperation.Instance.condition17_1)
                         {
-                            LevelItemOperation.Instance.AllObjectList[5].GetComponent<UnityEngine.Animator>().Play("self_come");
+                            LevelItemOperation.Instance.AllObjectList[5].GetComponent<Animator>().Play("self_come");
                             LevelItemOperation.Instance.HideAllArrowsButton();
                         }
                         else
                         {
-                            LevelItemOperation.Instance.AllObjectList[5].GetComponent<UnityEngine.Animator>().Play("self_egg");
+                            LevelItemOperation.Instance.AllObjectList[5].GetComponent<Animator>().Play("self_egg");
                         }
 
                         Destroy(transform.gameObject);
@@ -562,7 +566,7 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                     {
                         LevelItemOperation.Instance.HideAllArrowsButton();
                         MainController.MainInstance.message = 14;
-                        LevelItemOperation.Instance.AllObjectList[2].GetComponent<UnityEngine.Animator>().Play("noface_change");
+                        LevelItemOperation.Instance.AllObjectList[2].GetComponent<Animator>().Play("noface_change");
                         Destroy(transform.gameObject);
                     }
                     else if (selfItem.InventoryItemIndex == 43 && otherIndex == 116)
@@ -570,12 +574,12 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                         LevelItemOperation.Instance.condition17_1 = true;
                         if (LevelItemOperation.Instance.condition17_0)
                         {
-                            LevelItemOperation.Instance.AllObjectList[5].GetComponent<UnityEngine.Animator>().Play("self_come");
+                            LevelItemOperation.Instance.AllObjectList[5].GetComponent<Animator>().Play("self_come");
                             LevelItemOperation.Instance.HideAllArrowsButton();
                         }
                         else
                         {
-                            LevelItemOperation.Instance.AllObjectList[5].GetComponent<UnityEngine.Animator>().Play("self_darts");
+                            LevelItemOperation.Instance.AllObjectList[5].GetComponent<Animator>().Play("self_darts");
                         }
 
                         Destroy(transform.gameObject);
@@ -612,7 +616,7 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                     else if (selfItem.InventoryItemIndex == 46 && otherIndex == 203)
                     {
                         LevelItemOperation.Instance.AllObjectList[7].SetActive(true);
-                        LevelItemOperation.Instance.AllObjectList[3].GetComponent<UnityEngine.Animator>().Play("horse_move");
+                        LevelItemOperation.Instance.AllObjectList[3].GetComponent<Animator>().Play("horse_move");
                         Destroy(transform.gameObject);
                     }
                     else
@@ -636,10 +640,10 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                     }
                     else if (selfItem.InventoryItemIndex == 51 && otherIndex == 119)
                     {
-                        LevelItemOperation.Instance.AllObjectList[9].GetComponent<UnityEngine.UI.Button>().enabled = false;
+                        LevelItemOperation.Instance.AllObjectList[9].GetComponent<Button>().enabled = false;
                         LevelItemOperation.Instance.HideAllArrowsButton();
-                        LevelItemOperation.Instance.AllObjectList[8].GetComponent<UnityEngine.Animator>().Play("staff_change");
-                        LevelItemOperation.Instance.AllObjectList[3].GetComponent<UnityEngine.Animator>().Play("sport_move");
+                        LevelItemOperation.Instance.AllObjectList[8].GetComponent<Animator>().Play("staff_change");
+                        LevelItemOperation.Instance.AllObjectList[3].GetComponent<Animator>().Play("sport_move");
                         Destroy(transform.gameObject);
                     }
                     else
@@ -667,16 +671,16 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                     }
                     else if (selfItem.InventoryItemIndex == 54 && otherIndex == 120)
                     {
-                        LevelItemOperation.Instance.AllObjectList[10].GetComponent<UnityEngine.UI.Button>().enabled = false;
+                        LevelItemOperation.Instance.AllObjectList[10].GetComponent<Button>().enabled = false;
                         LevelItemOperation.Instance.HideAllArrowsButton();
-                        LevelItemOperation.Instance.AllObjectList[3].GetComponent<UnityEngine.Animator>().Play("women_move");
+                        LevelItemOperation.Instance.AllObjectList[3].GetComponent<Animator>().Play("women_move");
                         Destroy(transform.gameObject);
                     }
                     else if (selfItem.InventoryItemIndex == 52 && otherIndex == 120)
                     {
-                        LevelItemOperation.Instance.AllObjectList[10].GetComponent<UnityEngine.UI.Button>().enabled = false;
+                        LevelItemOperation.Instance.AllObjectList[10].GetComponent<Button>().enabled = false;
                         MainController.MainInstance.message = 0;
-                        LevelItemOperation.Instance.AllObjectList[3].GetComponent<UnityEngine.Animator>().Play("women_drink");
+                        LevelItemOperation.Instance.AllObjectList[3].GetComponent<Animator>().Play("women_drink");
                         Destroy(transform.gameObject);
                     }
                     else
@@ -695,20 +699,20 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                     }
                     else if (selfItem.InventoryItemIndex == 56 && otherIndex == 136)
                     {
-                        LevelItemOperation.Instance.AllObjectList[6].GetComponent<UnityEngine.UI.Button>().enabled = false;
+                        LevelItemOperation.Instance.AllObjectList[6].GetComponent<Button>().enabled = false;
                         MainController.MainInstance.message = 3;
                         LevelItemOperation.Instance.AllObjectList[2].SetActive(false);
                         LevelItemOperation.Instance.AllObjectList[12].SetActive(true);
-                        LevelItemOperation.Instance.AllObjectList[4].GetComponent<UnityEngine.Animator>().Play("loser_anger");
+                        LevelItemOperation.Instance.AllObjectList[4].GetComponent<Animator>().Play("loser_anger");
                         Destroy(transform.gameObject);
                     }
                     else if (selfItem.InventoryItemIndex == 55 && otherIndex == 122)
                     {
                         if (LevelItemOperation.Instance.AllObjectList[14])
                         {
-                            LevelItemOperation.Instance.AllObjectList[14].GetComponent<UnityEngine.BoxCollider>().enabled = false;
+                            LevelItemOperation.Instance.AllObjectList[14].GetComponent<BoxCollider>().enabled = false;
                         }
-                        LevelItemOperation.Instance.AllObjectList[3].GetComponent<UnityEngine.Animator>().Play("grandema_change");
+                        LevelItemOperation.Instance.AllObjectList[3].GetComponent<Animator>().Play("grandema_change");
                         LevelItemOperation.Instance.AllObjectList[11].SetActive(true);
 
                         Destroy(transform.gameObject);
@@ -722,7 +726,7 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                 case 23:
                     if (selfItem.InventoryItemIndex == 58 && otherIndex == 214)
                     {
-                        LevelItemOperation.Instance.AllObjectList[12].GetComponent<UnityEngine.UI.Button>().enabled = false;
+                        LevelItemOperation.Instance.AllObjectList[12].GetComponent<Button>().enabled = false;
                         LevelItemOperation.Instance.AllObjectList[2].SetActive(false);
                         LevelItemOperation.Instance.AllObjectList[10].SetActive(true);
                         LevelItemOperation.Instance.AllObjectList[9].SetActive(true);
@@ -743,11 +747,11 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                         {
                             Destroy(LevelItemOperation.Instance.AllObjectList[8].transform.GetChild(0).gameObject);
                             LevelItemOperation.Instance.condition24_7 = true;
-                            LevelItemOperation.Instance.AllObjectList[8].GetComponent<UnityEngine.Animator>().Play("clear_02");
+                            LevelItemOperation.Instance.AllObjectList[8].GetComponent<Animator>().Play("clear_02");
                         }
                         else
                         {
-                            LevelItemOperation.Instance.AllObjectList[8].GetComponent<UnityEngine.Animator>().Play("clear_00");
+                            LevelItemOperation.Instance.AllObjectList[8].GetComponent<Animator>().Play("clear_00");
                         }
                         Destroy(transform.gameObject);
                     }
@@ -758,11 +762,11 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                         {
                             Destroy(LevelItemOperation.Instance.AllObjectList[8].transform.GetChild(0).gameObject);
                             LevelItemOperation.Instance.condition24_7 = true;
-                            LevelItemOperation.Instance.AllObjectList[8].GetComponent<UnityEngine.Animator>().Play("clear_02");
+                            LevelItemOperation.Instance.AllObjectList[8].GetComponent<Animator>().Play("clear_02");
                         }
                         else
                         {
-                            LevelItemOperation.Instance.AllObjectList[8].GetComponent<UnityEngine.Animator>().Play("clear_01");
+                            LevelItemOperation.Instance.AllObjectList[8].GetComponent<Animator>().Play("clear_01");
                         }
                         Destroy(transform.gameObject);
                     }
@@ -786,7 +790,7 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                                 }
                                 LevelItemOperation.Instance.FrontPeopleList.Add(LevelItemOperation.Instance.AllObjectList[8]);
                                 LevelItemOperation.Instance.AllObjectList[8].SetActive(true);
-                                LevelItemOperation.Instance.AllObjectList[8].GetComponent<UnityEngine.Animator>().Play("clear_130");
+                                LevelItemOperation.Instance.AllObjectList[8].GetComponent<Animator>().Play("clear_130");
                                 Destroy(transform.gameObject);
                             }
                             else if (selfItem.InventoryItemIndex == 65 && otherIndex == 131)
@@ -804,7 +808,7 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                                 }
                                 LevelItemOperation.Instance.ReversePeopleList.Add(LevelItemOperation.Instance.AllObjectList[8]);
                                 LevelItemOperation.Instance.AllObjectList[8].SetActive(true);
-                                LevelItemOperation.Instance.AllObjectList[8].GetComponent<UnityEngine.Animator>().Play("clear_131");
+                                LevelItemOperation.Instance.AllObjectList[8].GetComponent<Animator>().Play("clear_131");
                                 Destroy(transform.gameObject);
                             }
                             else if (selfItem.InventoryItemIndex == 63 && otherIndex == 132)
@@ -822,7 +826,7 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                                 }
                                 LevelItemOperation.Instance.ReversePeopleList.Add(LevelItemOperation.Instance.AllObjectList[8]);
                                 LevelItemOperation.Instance.AllObjectList[8].SetActive(true);
-                                LevelItemOperation.Instance.AllObjectList[8].GetComponent<UnityEngine.Animator>().Play("clear_132");
+                                LevelItemOperation.Instance.AllObjectList[8].GetComponent<Animator>().Play("clear_132");
                                 Destroy(transform.gameObject);
                             }
                             else if (selfItem.InventoryItemIndex == 62 && otherIndex == 133)
@@ -840,7 +844,7 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                                 }
                                 LevelItemOperation.Instance.ReversePeopleList.Add(LevelItemOperation.Instance.AllObjectList[8]);
                                 LevelItemOperation.Instance.AllObjectList[8].SetActive(true);
-                                LevelItemOperation.Instance.AllObjectList[8].GetComponent<UnityEngine.Animator>().Play("clear_133");
+                                LevelItemOperation.Instance.AllObjectList[8].GetComponent<Animator>().Play("clear_133");
                                 Destroy(transform.gameObject);
                             }
                             else if (selfItem.InventoryItemIndex == 64 && otherIndex == 129)
@@ -858,7 +862,7 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                                 }
                                 LevelItemOperation.Instance.FrontPeopleList.Add(LevelItemOperation.Instance.AllObjectList[8]);
                                 LevelItemOperation.Instance.AllObjectList[8].SetActive(true);
-                                LevelItemOperation.Instance.AllObjectList[8].GetComponent<UnityEngine.Animator>().Play("clear_129");
+                                LevelItemOperation.Instance.AllObjectList[8].GetComponent<Animator>().Play("clear_129");
                                 Destroy(transform.gameObject);
                             }
                             else
@@ -891,7 +895,7 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
                     }
                     else
                     {
-                        transform.position = Vector3;
+                        transform.position = selfStartPosition;
                     }
                     break;
             }
@@ -900,13 +904,13 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
         }
     }
 
-    private void OnTriggerStay(UnityEngine.Collider collider)
+    private void OnTriggerStay(Collider collider)
     {
         other = collider.gameObject;
     }
 
     //离开目标时才清空，松手的那一帧不一定有物理步
-    private void OnTriggerExit(UnityEngine.Collider collider)
+    private void OnTriggerExit(Collider collider)
     {
         if (other == collider.gameObject)
         {
@@ -917,8 +921,8 @@ public class Operation_Drag : UnityEngine.MonoBehaviour, UnityEngine.EventSystem
 
     public void CloseDoor()
     {
-        LevelItemOperation.Instance.AllObjectList[0].GetComponent<UnityEngine.Animator>().Play("doorleft_close");
-        LevelItemOperation.Instance.AllObjectList[1].GetComponent<UnityEngine.Animator>().Play("doorright_close");
+        LevelItemOperation.Instance.AllObjectList[0].GetComponent<Animator>().Play("doorleft_close");
+        LevelItemOperation.Instance.AllObjectList[1].GetComponent<Animator>().Play("doorright_close");
     }
 
     public void GmmeResult()
