@@ -641,12 +641,12 @@ public class InventotyOperation : MonoBehaviour
     //对话结束给予物体的事件
     public void ClickGoodsSomethingEvent(int index)
     {
-        MainController.GiceGoodsName = index.ToString();
+        MainController.GiveGoodsName = index.ToString();
         MainController.MainInstance.GameGiveGoodsPanelShow();
         InventoryItemObject.GetComponent<InventoryItem>().InventoryItemIndex = index;
     }
 
-    public void ClickGoodsSomethingEvent(string a, int b)
+    public void ClickGoodsSomethingEvent(string goodsName, int levelNum)
     {
     }
     /// <summary>

@@ -36,7 +36,7 @@ public class MainController : MonoBehaviour
     //网络不佳提示界面
     public GameObject NetworkPanel;
     //赠送物品名称记录
-    public static string GiceGoodsName;
+    public static string GiveGoodsName;
 
     //整个游戏玩家游戏次数
     int PlayerGameCounts = 0;
@@ -194,11 +194,11 @@ public class MainController : MonoBehaviour
     //游戏赠送物品界面开启
     public void GameGiveGoodsPanelShow()
     {
-        if (Resources.Load(GiceGoodsName, typeof(Sprite)) as Sprite == null)
+        if (Resources.Load(GiveGoodsName, typeof(Sprite)) as Sprite == null)
         {
             return;
         }
-        GiveGoodsPhoto.GetComponent<Image>().sprite = Resources.Load(GiceGoodsName, typeof(Sprite)) as Sprite;
+        GiveGoodsPhoto.GetComponent<Image>().sprite = Resources.Load(GiveGoodsName, typeof(Sprite)) as Sprite;
         GiveGoodsPanel.SetActive(true);
     }
     //游戏赠送物品界面点击确定按钮触发事件
